@@ -2,7 +2,6 @@
  ACB3A262_OEM_Parameters.cs:  
  Set of ACB default parameters and limits
  */
-using Torvomex.Instruments;
 using Torvomex.Library;
 
 namespace Torvomex.ACB3A262
