@@ -226,6 +226,7 @@ namespace Torvomex.ACB3A262
             m_LoadCell.Defaults = m_Defaults;
             m_Drive.Defaults = m_Defaults;
             m_VCV.Defaults = m_Defaults;
+            m_Motor.Defaults = m_Defaults;
             m_Metering.Defaults = m_Defaults;
             m_Status.Defaults = m_Defaults;
             }
@@ -1241,7 +1242,7 @@ namespace Torvomex.ACB3A262
 	            {
 	            set
 	            {
-	                if (m_acb3.TalkToDevice(198, "PCB Assembly reference out", "1" + m_PCBAssemblyRef))
+	                if (m_acb3.TalkToDevice(198, "PCB Assembly reference out", "1" + value))
 	                    m_PCBAssemblyRef = value;
 	                }
 	            }
@@ -1249,7 +1250,7 @@ namespace Torvomex.ACB3A262
 	            {
 	            set
 	                {
-	                if (m_acb3.TalkToDevice(198, "PCB issue modification reference out", "2" + m_PCBIssueModRef))
+	                if (m_acb3.TalkToDevice(198, "PCB issue modification reference out", "2" + value))
 	                    m_PCBIssueModRef = value;
 	                }
 	            }
@@ -1257,7 +1258,7 @@ namespace Torvomex.ACB3A262
 	            {
 	            set
 	                {
-	                if (m_acb3.TalkToDevice(198, "PCB serial reference out", "3" + m_PCBSerialRef))
+	                if (m_acb3.TalkToDevice(198, "PCB serial reference out", "3" + value))
 	                    m_PCBSerialRef = value;
 	                }
 	            }
