@@ -978,8 +978,8 @@ namespace Torvomex.ACB3A262
                         double d = value.GetValueAs(EventRate.Units.PerMinute);
 
                         // update period and frequency as well
-                        m_Period.SetValueTo(1.0 / d, Time.Units.Second);
-                        m_Frequency.SetValueTo(1.0 / d, Frequency.Units.Hertz);
+                        m_Period.SetValueTo(60.0 / d, Time.Units.Second);
+                        m_Frequency.SetValueTo(d / 60.0, Frequency.Units.Hertz);
 
 
                         if (m_acb3.TalkToDevice(144, "Actuator speed", m_Chan.ToString("0") + "," + d.ToString("###0", m_acb3.m_Culture)))
