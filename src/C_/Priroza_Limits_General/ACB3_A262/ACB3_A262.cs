@@ -2474,7 +2474,7 @@ namespace Torvomex.ACB3A262
 	        internal ACB3_Defaults Defaults
 	            {
 	            set {
-	                this.m_DigitalOut = value.DigitalOut;
+	                this.m_DigitalOut = (uint[])value.DigitalOut.Clone();
 	                this.m_Dig2_Ratio = 0;
 	                this.m_DigitalIn=new bool[NUM_DIG_IN];
 	                this.m_DigitalInLatchMode = new uint [NUM_DIG_IN];
@@ -2617,7 +2617,7 @@ namespace Torvomex.ACB3A262
 	            {
 	            get
 	                {
-	                if (m_DigitalOut[5] != 2)
+	                if (m_DigitalOut[4] != 2)
 	                    return false;
 	                return true;
 	                }
@@ -2625,14 +2625,14 @@ namespace Torvomex.ACB3A262
 	            }
 	        public bool MeterDelivery
 	            {
-	            get { return  Convert.ToBoolean(m_DigitalOut[6]); }
+	            get { return  Convert.ToBoolean(m_DigitalOut[5]); }
 	            set { WrtDigitalOut(6, (uint)(value ? 1 : 0)); }
 	            }
 	        public bool MeterDeliveryAutoControl
 	            {
 	            get
 	                {
-	                if (m_DigitalOut[6] != 2)
+	                if (m_DigitalOut[5] != 2)
 	                    return false;
 	                return true;
 	                }
