@@ -20,7 +20,7 @@ namespace Torvomex.ACB3A262
         public SIBounds<Time> CommsTimeOut { get { return _CommsTimeOut; } }
         public SIBounds<double> Dig2_PWM { get { return _Dig2_PWM; } }
         public SIBounds<uint> VCVPressLockedTo { get { return _VCVPressLockedTo; } }
-        public SIBounds<uint> PCVPressLockedTo { get { return _VCVPressLockedTo; } }
+        public SIBounds<uint> PCVPressLockedTo { get { return _PCVPressLockedTo; } }
         public SIBounds<Current> VCVMinCurrent { get { return _VCVMinCurrent; } }
         public SIBounds<Current> VCVMaxCurrent { get { return _VCVMaxCurrent; } }        
         public SIBounds<uint> DigitalInLatchMode { get { return _DigitalInLatchMode; } }

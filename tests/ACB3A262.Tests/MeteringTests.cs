@@ -50,7 +50,7 @@ namespace ACB3A262.Tests
             }
 
         [Fact]
-        public void RdAllMeteringDataParsesNineFieldsAndFailsOnOneThatIsNoNumber()
+        public void RdAllMeteringDataParsesNineFieldsAndFailsOnOneThatIsNoNumberOrOnTooFew()
             {
             using (TestRig rig = new TestRig())
                 {
@@ -67,6 +67,12 @@ namespace ACB3A262.Tests
                 Assert.Equal(20, rig.Acb3.Metering.ResponseTimeThreshold.GetValueAs(Delivery.Units.mm3, 0));
 
                 rig.Board.Replies[52] = "0.5,many,38,60,5,200,50,1,20";
+                Assert.False(rig.Acb3.Metering.RdAllMeteringData);
+                Assert.Equal(3, rig.Acb3.Metering.MinFlyingStarts.GetValueAs(Natural.Units.Counts));
+
+                rig.Board.Replies[52] = "0.5,4,38,60,5,200,50,1";
+                Assert.False(rig.Acb3.Metering.RdAllMeteringData);
+                rig.Board.Replies.TryRemove(52, out _); // the board answers OK, one field
                 Assert.False(rig.Acb3.Metering.RdAllMeteringData);
                 Assert.Equal(3, rig.Acb3.Metering.MinFlyingStarts.GetValueAs(Natural.Units.Counts));
                 }

@@ -14,7 +14,8 @@ namespace ACB3A262.Tests
             {
             using (TestRig rig = new TestRig())
                 {
-                rig.Acb3.Parameters = set == 101 ? new ACB3_Parameters_101() : set == 102 ? (ACB3_Parameters)new ACB3_Parameters_102() : new ACB3_Parameters_103();
+                ACB3_Parameters parameters = set == 101 ? new ACB3_Parameters_101() : set == 102 ? (ACB3_Parameters)new ACB3_Parameters_102() : new ACB3_Parameters_103();
+                rig.Acb3.Parameters = parameters;
 
                 Assert.Equal(1000, rig.Acb3.VCV.frequency.GetValueAs(Frequency.Units.Hertz));
                 Assert.Equal(5.8, rig.Acb3.Motor.MaxCurrent.GetValueAs(Current.Units.Amp));
@@ -23,6 +24,8 @@ namespace ACB3A262.Tests
                 Assert.Equal(tripThresholdBar, rig.Acb3.Rail.TripThreshold.GetValueAs(Pressure.Units.Bar));
                 Assert.Equal("?ACB3", rig.Acb3.Board.FirmwareRef);
                 Assert.True(rig.Acb3.Status.ResetComplete);
+                Assert.Equal(3, rig.Acb3.Metering.SPMMinDrainTime.GetValueAs(Time.Units.Second));
+                Assert.True(parameters.LimitsSet.SPMMinDrainTime.InRange(rig.Acb3.Metering.SPMMinDrainTime));
                 }
             }
 

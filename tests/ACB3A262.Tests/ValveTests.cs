@@ -1,3 +1,4 @@
+using Torvomex.ACB3A262;
 using Torvomex.Library;
 using Xunit;
 
@@ -5,6 +6,42 @@ namespace ACB3A262.Tests
     {
     public class ValveTests
         {
+        private class ValveLimits : ACB3_Limits_103
+            {
+            public ValveLimits()
+                {
+                _PCVPressLockedTo = new SIBounds<uint>(7, 0);
+                _PCVDTerm = new SIBounds<double>(10, 0);
+                _VCVCurrentMax = new SIBounds<Current>(new Current(1), new Current(0));
+                _VCVCurrentMin = new SIBounds<Current>(new Current(1), new Current(0));
+                }
+            }
+
+        private class ValveParameters : ACB3_Parameters_103
+            {
+            public ValveParameters()
+                {
+                _Limits = new ValveLimits();
+                }
+            }
+
+        [Fact]
+        public void SettingsKeepToTheirOwnLimitsNotToTheirNeighbours()
+            {
+            using (TestRig rig = new TestRig())
+                {
+                rig.Acb3.Parameters = new ValveParameters(); // the VCV lock goes up to 14, the PCV I term up to 100, the VCV current bounds up to 3 A
+                rig.Acb3.PCV.PressLockedTo = 10;
+                rig.Acb3.PCV.DTerm = 50;
+                rig.Acb3.VCV.MaxControlCurrent = new Current(2);
+                rig.Acb3.VCV.MinControlCurrent = new Current(2);
+                Assert.False(rig.Board.Received.ContainsKey(106));
+                Assert.False(rig.Board.Received.ContainsKey(130));
+                Assert.False(rig.Board.Received.ContainsKey(151));
+                Assert.Equal(0.0, rig.Acb3.PCV.DTerm);
+                }
+            }
+
         [Fact]
         public void PCVAndVCVReadTheirFeedbackWithTheirOwnCommands()
             {

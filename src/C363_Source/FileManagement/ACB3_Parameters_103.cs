@@ -361,7 +361,7 @@ namespace Torvomex.ACB3A262
 			_CommsWatchDogTmOut = new SIBounds<Time>(new Time(3600.0,Time.Units.Seconds),new Time(0.0,Time.Units.Seconds));
 			_RamCtrlMode = new SIBounds<uint>( 2, 0 );
 			_InjDefaultSettings = new SIBounds<uint>( 16, 0 );
-			_SPMMinDrainTime =	new SIBounds<Time>( new Time(2.0,Time.Units.Seconds), new Time( 60.0, Time.Units.Seconds ) );
+			_SPMMinDrainTime =	new SIBounds<Time>( new Time(60.0,Time.Units.Seconds), new Time( 2.0, Time.Units.Seconds ) );
 			_MinimumNOP = new SIBounds<Pressure>(new Pressure(300.0,Pressure.Units.Bars),new Pressure(0.0,Pressure.Units.Bars)) ;			
 			_ProcessorBootMode = new SIBounds<uint>(1, 0);
 

@@ -253,7 +253,7 @@ namespace Torvomex.ACB3A262
 
                 c = 0;
 
-                if (strs[0] != null && strs[1] != null && strs.Length >= 68)
+                if (strs.Length >= 68 && strs[0] != null && strs[1] != null)
                     {
                     // parse the reply into data locations
                     m_Board.FirmwareRef = strs[c++];
@@ -2889,7 +2889,7 @@ namespace Torvomex.ACB3A262
 	            {
 	            if (point >= 1 && point <= 2)
 	                {
-	                string str = string.Format("{0},{1}", point, engValue);
+	                string str = string.Format(m_acb3.m_Culture, "{0},{1}", point, engValue);
 	                if (m_acb3.TalkToDevice(195, "Analogue Calibrate Point", str))
 	                    return true;
 	                }
@@ -2920,7 +2920,7 @@ namespace Torvomex.ACB3A262
 
 	            if (chan < NUM_ANALOG_CAL_)
 	                {
-	                string str = string.Format("{0},{1}, {2}", chan, slope, offset);
+	                string str = string.Format(m_acb3.m_Culture, "{0},{1}, {2}", chan, slope, offset);
 	                if (m_acb3.TalkToDevice(197, "Analogue slope and offset", str))
 	                    return true;
 	                }
@@ -3347,7 +3347,7 @@ namespace Torvomex.ACB3A262
                         char[] spliton = {','};
                         string[] strs = str.Split(spliton);
 
-                        if (strs[0] != null && strs[1] != null && strs.Length >= 8)
+                        if (strs.Length >= 9 && strs[0] != null && strs[1] != null)
                             {
                             // parse the reply into data locations
 
@@ -3434,7 +3434,7 @@ namespace Torvomex.ACB3A262
                             }
 
                         }
-                    return NumPars == i ? true : false;
+                    return i > 0 && NumPars == i ? true : false;
                     }
                 }
 
@@ -3889,7 +3889,7 @@ namespace Torvomex.ACB3A262
                     this.m_Limits.PressLockedTo = value.PCVPressLockedTo;
                     this.m_Limits.PTerm = value.PCVPTerm;
                     this.m_Limits.ITerm = value.PCVITerm;
-                    this.m_Limits.DTerm = value.PCVITerm;
+                    this.m_Limits.DTerm = value.PCVDTerm;
                     }
                 }
             #region Properties
@@ -4830,7 +4830,7 @@ namespace Torvomex.ACB3A262
                 get { return m_MaxControlCurrent; }
                 set
                     {
-                    if (m_Limits.MaxCurrent.InRange(value))
+                    if (m_Limits.CurrentMax.InRange(value))
                         {
                         if (m_acb3.TalkToDevice(151, "VCV Current Max", "3," + value.GetValueAs(Current.Units.Amp).ToString("0.0##", m_acb3.m_Culture)))
                             m_MaxControlCurrent = value;
@@ -4843,7 +4843,7 @@ namespace Torvomex.ACB3A262
                 get { return m_MinControlCurrent; }
                 set
                     {
-                    if (m_Limits.MinCurrent.InRange(value))
+                    if (m_Limits.CurrentMin.InRange(value))
                         {
                         if (m_acb3.TalkToDevice(151, "VCV Current Min", "4," + value.GetValueAs(Current.Units.Amp).ToString("0.0##", m_acb3.m_Culture)))
                             m_MinControlCurrent = value;
