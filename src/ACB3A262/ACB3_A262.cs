@@ -8,7 +8,7 @@ using Torvomex.Library;
 namespace Torvomex.ACB3A262
     {
     /// <summary>
-    /// This ACB3_ACB3 class contains all the functionality of all the various 'classes' within the ACB3
+    /// This ACB3_A262 class contains all the functionality of all the various 'classes' within the ACB3
     /// The reason for the grouping is for ease of use and documentation 
     /// as all the command definitions are in one document.
     /// </summary>
@@ -832,11 +832,11 @@ namespace Torvomex.ACB3A262
                     // this command MUST respond with 'OK, so return a boolean
                     // indicating success or failure
                     double d;
-                    byte er = 12;
+                    byte cmd = 12;
                     if (m_Chan == 2)
-                        er = 15;
+                        cmd = 15;
 
-                    if (m_acb3.TalkToDevice(er, "Actuator " + m_Chan.ToString() + " Voltage", out d))
+                    if (m_acb3.TalkToDevice(cmd, "Actuator " + m_Chan.ToString() + " Voltage", out d))
                         {
                         m_Voltage.SetValueTo(d, Voltage.Units.Volt);
                         return true;
@@ -853,11 +853,11 @@ namespace Torvomex.ACB3A262
                     // this command MUST respond with 'OK, so return a boolean
                     // indicating success or failure
                     double d;
-                    byte er = 13;
+                    byte cmd = 13;
                     if (m_Chan == 2)
-                        er = 16;
+                        cmd = 16;
 
-                    if (m_acb3.TalkToDevice(er, "Actuator " + m_Chan.ToString() + " current", out d))
+                    if (m_acb3.TalkToDevice(cmd, "Actuator " + m_Chan.ToString() + " current", out d))
                         {
                         m_Current.SetValueTo(d, Current.Units.Amp);
                         return true;
@@ -2412,7 +2412,7 @@ namespace Torvomex.ACB3A262
             private ACB3_A262 m_acb3;
             private const uint NUM_DIG_IN = 14;
             private const uint NUM_DIG_OUT = 10;
-            private const uint NUM_ANALOG_CAL_ = 25;
+            private const uint NUM_ANALOG_CAL = 25;
 
             #endregion
             #region variables
@@ -2462,7 +2462,7 @@ namespace Torvomex.ACB3A262
 	            m_DigitalInLatchMode = new uint [NUM_DIG_IN];
 	            m_DigitalOut = new uint[NUM_DIG_OUT];
 	            m_ExternalSyncPulse = new uint[NUM_DIG_OUT];
-	            m_AnalogueInFeedback = new uint[NUM_ANALOG_CAL_];
+	            m_AnalogueInFeedback = new uint[NUM_ANALOG_CAL];
 
 	            }
 	        private ACB3_IO()
@@ -2478,8 +2478,8 @@ namespace Torvomex.ACB3A262
 	                this.m_Dig2_Ratio = 0;
 	                this.m_DigitalIn=new bool[NUM_DIG_IN];
 	                this.m_DigitalInLatchMode = new uint [NUM_DIG_IN];
-	                this.m_Slope = new double[NUM_ANALOG_CAL_];
-	                this.m_Offset = new double[NUM_ANALOG_CAL_];
+	                this.m_Slope = new double[NUM_ANALOG_CAL];
+	                this.m_Offset = new double[NUM_ANALOG_CAL];
 
 	                }
 	            }
@@ -2500,7 +2500,7 @@ namespace Torvomex.ACB3A262
 	        #region Properties
 	        public uint NumDigIn { get { return NUM_DIG_IN; } }
 	        public uint NumDigOut { get { return NUM_DIG_OUT; } }
-	        public uint NumAnalogChan { get { return NUM_ANALOG_CAL_; } }
+	        public uint NumAnalogChan { get { return NUM_ANALOG_CAL; } }
 	        public Voltage AnIn8Spare
 	            {
 	            get { return this.m_AnIn8Spare; }
@@ -2519,7 +2519,7 @@ namespace Torvomex.ACB3A262
 	        public double Slope (uint Chan)
 	            {
 	         
-	            if (Chan < NUM_ANALOG_CAL_)
+	            if (Chan < NUM_ANALOG_CAL)
 	                return this.m_Slope[Chan];
 	            else
 	                return 0;
@@ -2528,7 +2528,7 @@ namespace Torvomex.ACB3A262
 	        public double Offset(uint Chan)
 	            {
 	          
-	            if (Chan < NUM_ANALOG_CAL_)
+	            if (Chan < NUM_ANALOG_CAL)
 	                return this.m_Offset[Chan];
 	            else
 	                return 0;
@@ -2880,7 +2880,7 @@ namespace Torvomex.ACB3A262
 	            set
 	                {
 	                // analogue channel reqested zero to 24
-	                if (value >= 0 && value < NUM_ANALOG_CAL_)
+	                if (value >= 0 && value < NUM_ANALOG_CAL)
 	                    if (m_acb3.TalkToDevice(194, "Analogue Calibration Channel", value.ToString("0")))
 	                        m_AnalogChan = value;
 	                }
@@ -2918,7 +2918,7 @@ namespace Torvomex.ACB3A262
 	        public bool AnalogueCalibation (uint chan, double slope, double offset)
 	            {
 
-	            if (chan < NUM_ANALOG_CAL_)
+	            if (chan < NUM_ANALOG_CAL)
 	                {
 	                string str = string.Format(m_acb3.m_Culture, "{0},{1}, {2}", chan, slope, offset);
 	                if (m_acb3.TalkToDevice(197, "Analogue slope and offset", str))
@@ -2930,7 +2930,7 @@ namespace Torvomex.ACB3A262
 	        public bool rdOffsetAndSlope(uint Chan)
 	            {
 	            string str;
-	            if (Chan < NUM_ANALOG_CAL_)
+	            if (Chan < NUM_ANALOG_CAL)
 	            if (m_acb3.TalkToDevice(97, "Read channel slope and offset", Chan.ToString(),out str))
 	                {
 	                char[] spliton = { ',' };
@@ -3098,7 +3098,7 @@ namespace Torvomex.ACB3A262
                 }
 
             #endregion
-            #region l meter switch
+            #region back leak meter type
             public enum BackleakMeterType
                 {
                 SPM = 0,
@@ -3843,7 +3843,7 @@ namespace Torvomex.ACB3A262
             public SIBounds<double> DTermLimit { get { return m_Limits.DTerm; } }
 
             #endregion
-            #region constructor1
+            #region constructor
             /// <summary>
             /// Here is the constructor 
             /// </summary>
@@ -4112,7 +4112,7 @@ namespace Torvomex.ACB3A262
 
             #endregion
 
-            #region constructor1
+            #region constructor
             public ACB3_Rail(ACB3_A262 parent)
                 {
                 m_acb3 = parent;
@@ -4510,7 +4510,7 @@ namespace Torvomex.ACB3A262
             public SIBounds<Current> MaxCurrentLimit { get { return m_Limits.MaxCurrent; } }
 
             #endregion
-            #region constructor1
+            #region constructor
             /// <summary>
             /// Here is the constructor 
             /// </summary>
