@@ -262,12 +262,12 @@ namespace Torvomex.ACB3A262
                     m_Board.PCBIssueModRef = strs[c++];
                     m_Board.PCBSerialRef = strs[c++];
                     Status.StatusWord = Convert.ToInt64(strs[c++], 16);
-                    Status.Message = strs[c]; c++;
+                    Status.Message = strs[c++];
                 
                     // now ready for IO - digital inputs, highest channel first
                     for (i = IO.NumDigIn; i > 0; i--)
                         {
-                        IO.SetDigitalIn(i-1, strs[c++] == "1" ? true : false);
+                        IO.SetDigitalIn(i-1, strs[c++] == "1");
                         }
 
                     // pcv ACB3 current
@@ -594,8 +594,8 @@ namespace Torvomex.ACB3A262
             {
             if (OnFrameSend != null)
                 {
-                int pos = StrData.IndexOf(Convert.ToChar(';'));
-                string str = m_CommentBlock != null ? System.Text.Encoding.ASCII.GetString(m_CommentBlock) : "";
+                int pos = StrData.IndexOf(';');
+                string str = m_CommentBlock != null ? Encoding.ASCII.GetString(m_CommentBlock) : "";
                 string ns = StrData.Insert(pos, str);
 
                 OnFrameSend(this, ns);
@@ -1095,7 +1095,7 @@ namespace Torvomex.ACB3A262
                     { return m_PiezoVoltageClosedLoopControl; }
                 set
                     {
-                    int HoldValue = value == true ? 1 : 0;
+                    int HoldValue = value ? 1 : 0;
                     if (m_acb3.TalkToDevice(163, "Piezo closed loop voltage control", HoldValue.ToString("0", m_acb3.m_Culture)))
                         m_PiezoVoltageClosedLoopControl = value;
 
@@ -2055,7 +2055,7 @@ namespace Torvomex.ACB3A262
                 get { return m_Enable; }
                 set
                     {
-                    string s = value==true?"1":"0";
+                    string s = value ? "1" : "0";
                     // this command MUST respond with 'OK, so return a boolean
                     // indicating success or failure
                     if (m_acb3.TalkToDevice(147, "Enable Injection Events",s))
@@ -2386,7 +2386,7 @@ namespace Torvomex.ACB3A262
                 get { return m_AirCoolingOn; }
                 set
                     {
-                    string str = value == true ? "1" : "0";
+                    string str = value ? "1" : "0";
                     if (m_acb3.TalkToDevice(171, "Air cooling state 0 = OFF, 1 = ON", str))
                         m_AirCoolingOn = value;
 
@@ -2784,8 +2784,7 @@ namespace Torvomex.ACB3A262
 
 	        public bool SetDigitalInLatchMode(uint Chan, byte Mode)
 	            {
-	            string str = null;
-	            str=string.Format("{0},{1}", Chan, Mode); 
+	            string str = string.Format("{0},{1}", Chan, Mode);
 	            if (Chan<= m_DigitalInLatchMode.Length)
 	                if (m_acb3.TalkToDevice(108, "Digital outputs ", str))
 	                    {
@@ -3416,7 +3415,7 @@ namespace Torvomex.ACB3A262
                             // response time measurement enable
                             if (Double.TryParse(strs[i++], styles, m_acb3.m_Culture, out d))
                                 {
-                                m_ResponseTimeEnable=d == 1 ? true : false;
+                                m_ResponseTimeEnable=d == 1;
                                 NumPars++;
                                 }
 
@@ -3434,7 +3433,7 @@ namespace Torvomex.ACB3A262
                             }
 
                         }
-                    return i > 0 && NumPars == i ? true : false;
+                    return i > 0 && NumPars == i;
                     }
                 }
 
@@ -3528,7 +3527,7 @@ namespace Torvomex.ACB3A262
                 get { return m_ResponseTimeEnable; }
                 set
                     {
-                    int hold=value==true?1:0;
+                    int hold=value ? 1 : 0;
                     string s = "7," + hold.ToString("0", m_acb3.m_Culture);
                     // this command MUST respond with 'OK, so return a boolean
                     // indicating success or failure
@@ -4269,13 +4268,12 @@ namespace Torvomex.ACB3A262
             public bool rdOffsetAndSlope()
                 {
                 string str;
-                uint c = m_RailPressureChan; // manual lookup of channel number
-                if (m_acb3.TalkToDevice(97, "Read rail pressure slope and offset", c.ToString(),out str))
+                if (m_acb3.TalkToDevice(97, "Read rail pressure slope and offset", m_RailPressureChan.ToString(),out str))
                     {
                     char[] spliton = { ',' };
                     string[] strs = str.Split(spliton);
 
-                    if (Convert.ToUInt32(strs[0]) == c) // hardware returned the correct channel
+                    if (Convert.ToUInt32(strs[0]) == m_RailPressureChan) // hardware returned the correct channel
                         {
                         double slo = 1;
                         if (Double.TryParse(strs[1], System.Globalization.NumberStyles.Float, m_acb3.m_Culture, out slo))
@@ -4694,7 +4692,7 @@ namespace Torvomex.ACB3A262
                 get { return m_CalibrationMode; } 
                 set 
                     {
-                    string s = value==true?"1":"0";
+                    string s = value ? "1" : "0";
                     // this command MUST respond with 'OK, so return a boolean
                     // indicating success or failure
                     if (m_acb3.TalkToDevice(162, "VCV control mode 0 = normal , 1 = calibration ", s))

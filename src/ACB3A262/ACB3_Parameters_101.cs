@@ -1,6 +1,3 @@
-using Torvomex.Library;
-
-
 namespace Torvomex.ACB3A262
 {
     public class ACB3_Parameters_101 : ACB3_Parameters
